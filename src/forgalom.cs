@@ -93,7 +93,7 @@ namespace ut
             int k = Convert.ToInt32(Console.ReadLine());
             // The letter marks the end a vehicle came from, so 'F' traffic is heading to the Alsó
             // end.
-            Console.WriteLine("A {0}. autó {1} felé haladt.", k, (Autok.ElementAt(k).Irány == 'F') ? "Alsó város" : "Felső város");
+            Console.WriteLine("A {0}. autó {1} felé haladt.", k, (Autok.ElementAt(k - 1).Irány == 'F') ? "Alsó város" : "Felső város");
             //3. feladat
             Console.WriteLine("3. feladat");
             LinkedList<Auto> alsoBe = new LinkedList<Auto>(Autok.Where(a => a.Irány == 'A'));
